@@ -99,7 +99,7 @@ public class Touchmanager : MonoBehaviour {
                     }
                     if(hit.collider.tag == "Ballon")
                     {
-                        OnClicked();
+                        OnClicked?.Invoke();
                     }
                     if (hit.collider.tag == "StormCloud")
                     {
@@ -194,7 +194,7 @@ public class Touchmanager : MonoBehaviour {
                         {
                             hit.collider.GetComponent<AudioSource>().PlayOneShot(hit.collider.GetComponent<AudioClipScript>().clip, 0.7f);
                         }
-                        SunClicked();
+                        SunClicked?.Invoke();
                     }
                     if (hit.collider.tag == "Octo")
                     {
@@ -296,7 +296,7 @@ public class Touchmanager : MonoBehaviour {
                     }
                     if (lastHit.tag == "Ballon")
                     {
-                        StopClicked();
+                        StopClicked?.Invoke();
                     }
                     if (lastHit.tag == "Fish")
                         {
@@ -307,7 +307,7 @@ public class Touchmanager : MonoBehaviour {
                         }
                     if (lastHit.tag == "Sun")
                     {
-                        StopSunClicked();
+                        StopSunClicked?.Invoke();
                     }
                 }
             }
