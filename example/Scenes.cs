@@ -145,7 +145,11 @@ public static class Scenes
         Set(story, "roroSprites", roroSprites);
         Set(story, "m_animEvents", roro.AddComponent<AnimEvents>());
         GameObject rain = Obj("Rain");
-        Set(story, "particles", rain.AddComponent<ParticleSystem>());
+        ParticleSystem rainDrops = rain.AddComponent<ParticleSystem>();
+        // Drops are born and die on different frames, so each birth raises the count.
+        rainDrops.emissionRate = 7;
+        rainDrops.startLifetime = 1.5f;
+        Set(story, "particles", rainDrops);
         rain.AddComponent<AudioSource>();
         rain.AddComponent<ParticleSound>().source = new AudioClip("drop", 0.3f);
         story.snow = Obj("Snow").AddComponent<ParticleSystem>();
