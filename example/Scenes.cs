@@ -147,8 +147,8 @@ public static class Scenes
         GameObject rain = Obj("Rain");
         ParticleSystem rainDrops = rain.AddComponent<ParticleSystem>();
         // Drops are born and die on different frames, so each birth raises the count.
-        rainDrops.emissionRate = 7;
-        rainDrops.startLifetime = 1.5f;
+        rainDrops.emissionRate = 2;
+        rainDrops.startLifetime = 1.3f;
         Set(story, "particles", rainDrops);
         rain.AddComponent<AudioSource>();
         rain.AddComponent<ParticleSound>().source = new AudioClip("drop", 0.3f);

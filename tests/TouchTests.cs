@@ -138,7 +138,8 @@ public class TouchTests
         string log = Log(() => Run("wait 6"));
         Assert.Contains("Frog Animator: layer 8 weight = 1", log);
         Assert.Contains("Octopus Animator: layer 2 weight = 1", log);
-        Assert.Equal(0, Get<Animator>("Octopus").GetLayerWeight(2) + Get<Animator>("Frog").GetLayerWeight(8), 0);
+        Assert.Contains("Frog Animator: layer 8 weight = 0", log);
+        Assert.Contains("Octopus Animator: layer 2 weight = 0", log);
     }
 
     [Fact]
@@ -166,6 +167,8 @@ public class TouchTests
         Get<ParticleSystem>("Rain").Play();
         Assert.Contains("Rain AudioSource: PlayOneShot drop at 0.7", Log(() => Run("wait 1")));
         Get<ParticleSystem>("Rain").Stop();
+        // A drop born on the last frame is still heard on the next.
+        Run("wait 0.02");
         Assert.DoesNotContain("Rain AudioSource", Log(() => Run("wait 2")));
     }
 
