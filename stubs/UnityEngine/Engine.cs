@@ -39,26 +39,25 @@ namespace UnityEngine
             inFrame = true;
             Time.frameCount++;
             Time.time = (float)(Time.frameCount * (double)Time.deltaTime);
-            foreach (MonoBehaviour b in Behaviours().Where(b => !b.started && b.enabled))
+            foreach (MonoBehaviour b in All<MonoBehaviour>().Where(b => !b.started && b.enabled))
             {
                 b.started = true;
                 Send(b, "Start");
             }
             Triggers();
-            foreach (MonoBehaviour b in Behaviours().Where(b => b.started && b.enabled)) Send(b, "Update");
+            foreach (MonoBehaviour b in All<MonoBehaviour>().Where(b => b.started && b.enabled)) Send(b, "Update");
             foreach (Coroutine c in coroutines.ToArray())
                 if (!c.done && Time.frameCount >= c.resumeFrame && Time.time >= c.resumeAt - 0.001f) c.Step();
             coroutines.RemoveAll(c => c.done);
-            foreach (MonoBehaviour b in Behaviours().Where(b => b.started && b.enabled)) Send(b, "OnGUI");
+            foreach (MonoBehaviour b in All<MonoBehaviour>().Where(b => b.started && b.enabled)) Send(b, "OnGUI");
             foreach (ParticleSystem p in All<ParticleSystem>()) p.Emit(Time.deltaTime);
             Input.EndFrame();
             inFrame = false;
             if (pendingLoad >= 0) Load(pendingLoad);
         }
 
-        internal static IEnumerable<T> All<T>() where T : Component => objects.SelectMany(o => o.GetComponents<T>()).ToList();
-
-        static List<MonoBehaviour> Behaviours() => All<MonoBehaviour>().ToList();
+        // A copy, so that what the scripts add or load meanwhile changes nothing.
+        internal static List<T> All<T>() where T : Component => objects.SelectMany(o => o.GetComponents<T>()).ToList();
 
         // Two box colliders, one of them a trigger, tell both objects when they start and stop overlapping.
         static void Triggers()
@@ -142,7 +141,7 @@ namespace UnityEngine
         static void Load(int index)
         {
             pendingLoad = -1;
-            foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled)) Send(b, "OnDisable");
+            foreach (MonoBehaviour b in All<MonoBehaviour>().Where(b => b.enabled)) Send(b, "OnDisable");
             objects.Clear();
             coroutines.Clear();
             touching.Clear();
