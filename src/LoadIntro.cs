@@ -1,15 +1,16 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public class LoadIntro : MonoBehaviour {
 
-	void Start () {
-        // The load waits until the splash screen has finished, because it only happens when no
-        // splash is showing at Start.
-        if (!Application.isShowingSplashScreen)
+	IEnumerator Start () {
+        // The load waits, a frame at a time, until the splash screen has finished.
+        while (Application.isShowingSplashScreen)
         {
-            SceneManager.LoadScene("Intro");
+            yield return null;
         }
+        SceneManager.LoadScene("Intro");
 	}
 	
 	void Update () {

@@ -272,7 +272,7 @@ public class Touchmanager : MonoBehaviour {
                 if (dragObj != null)
                 {
                     dragObj.position =  worldPoint;
-                    splashObj.position = new Vector3(dragObj.position.x, dragObj.position.y + 0.5f, dragObj.position.y);
+                    splashObj.position = new Vector3(dragObj.position.x, dragObj.position.y + 0.5f, dragObj.position.z);
                 }
             }
             if (touch.phase == TouchPhase.Moved)
@@ -298,7 +298,7 @@ public class Touchmanager : MonoBehaviour {
                     {
                         StopClicked?.Invoke();
                     }
-                    if (lastHit.tag == "Fish")
+                    if (lastHit.tag == "Fish" && dragObj != null)
                         {
                         // Return receives the held transform before dragObj is cleared; clearing
                         // it first would pass null.

@@ -13,6 +13,9 @@ public class SceneTests
         Run("splash on");
         Run("wait 0.1");
         Assert.Equal("Loader", SceneManager.GetActiveScene().name);
+        Run("splash off");
+        Run("wait 0.1");
+        Assert.Equal("Intro", SceneManager.GetActiveScene().name);
         Load("Loader");
         Run("wait 0.1");
         Assert.Equal("Intro", SceneManager.GetActiveScene().name);

@@ -1,6 +1,7 @@
 // A stand-in of Unity's player loop, time, input, screen and scene loading: the host registers the scenes,
 // sets the input and runs the frames; the engine sends the scripts' messages and runs their coroutines.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -42,7 +43,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in All<MonoBehaviour>().Where(b => !b.started && b.enabled))
             {
                 b.started = true;
-                Send(b, "Start");
+                if (Send(b, "Start") is IEnumerator routine) StartCoroutine(b, null, routine);
             }
             Triggers();
             foreach (MonoBehaviour b in All<MonoBehaviour>().Where(b => b.started && b.enabled)) Send(b, "Update");
