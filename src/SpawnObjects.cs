@@ -347,9 +347,7 @@ public class SpawnObjects : MonoBehaviour {
         //I can set the fade time in the sec var according to the code.
         while (t < 2)
         {
-            float blurVal = blurCamera.focalSize;
-            blurVal = Mathf.Lerp(blurStart, blurValue, t);
-            blurCamera.focalSize = blurVal;
+            blurCamera.focalSize = Mathf.Lerp(blurStart, blurValue, t);
             yield return null;
             t += Time.deltaTime / bTime;
         }
@@ -408,8 +406,7 @@ public class SpawnObjects : MonoBehaviour {
     {
         // Reloads the active scene by its build index, which restarts the timeline from the
         // beginning.
-        int aii = SceneManager.GetActiveScene().buildIndex;
-        SceneManager.LoadScene(aii, LoadSceneMode.Single);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex, LoadSceneMode.Single);
     }
 
     // Used to calm the boat down.

@@ -94,8 +94,7 @@ public class Touchmanager : MonoBehaviour {
                         // flare is fetched here and reused on Ended to set the brightness back to
                         // 0.
                         flare = hit.collider.GetComponentInParent<LightHouse>();
-                        float bright = 1;
-                        flare.BrightUp(bright);
+                        flare.BrightUp(1);
                     }
                     if(hit.collider.tag == "Ballon")
                     {
@@ -291,8 +290,7 @@ public class Touchmanager : MonoBehaviour {
                 {
                     if (lastHit.tag == "Lighthouse")
                     {
-                        float bright = 0;
-                        flare.BrightUp(bright);
+                        flare.BrightUp(0);
                     }
                     if (lastHit.tag == "Ballon")
                     {
