@@ -11,8 +11,8 @@ public class Line3d
     {
         Vector3 c = lineEnd - lineStart; //C = V
         float V2 = Vector3.SqrMagnitude(c); // |V|2
-        float micro_t = V2 > 0f ? Vector3.Dot(point - lineStart, c) / V2 : 0f; // t = (P – A) · V / |V|2
-        return (lineStart + micro_t * c); // p = A + t * V
+        float t = V2 > 0f ? Vector3.Dot(point - lineStart, c) / V2 : 0f; // t = (P – A) · V / |V|2
+        return (lineStart + t * c); // p = A + t * V
     }
 
     /// <summary>
@@ -24,9 +24,9 @@ public class Line3d
         // Get dot product of point and line segment
         Vector3 c = lineEnd - lineStart; //C = V
         float V2 = Vector3.SqrMagnitude(c); // |V|2       Comparison. The result is a scale, that is to be compared with
-        float micro_t = V2 > 0f ? Mathf.Clamp01(Vector3.Dot(point - lineStart, c) / V2) : 0f; // t = (P – A) · V / |V|2
+        float t = V2 > 0f ? Mathf.Clamp01(Vector3.Dot(point - lineStart, c) / V2) : 0f; // t = (P – A) · V / |V|2
 
-        return (lineStart + micro_t * c); // p = A + t * V
+        return (lineStart + t * c); // p = A + t * V
     }
 }
 }

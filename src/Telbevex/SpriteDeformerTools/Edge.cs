@@ -22,16 +22,16 @@ public class Edge
     {
         // Get dot product of point and line segment
         Vector2 c = point2.spritePosition - point1.spritePosition; //C = V
-        float V2 = ((c.x * c.x) + (c.y * c.y)); // |V|2       Comparison. The result is a scale, that is to be compared with
-        float micro_t = Mathf.Clamp01(((((point.x - point1.spritePosition.x) * c.x) + ((point.y - point1.spritePosition.y) * c.y)) / V2)); // t = (P – A) · V / |V|2
+        float V2 = c.x * c.x + c.y * c.y; // |V|2       Comparison. The result is a scale, that is to be compared with
+        float t = Mathf.Clamp01(((point.x - point1.spritePosition.x) * c.x + (point.y - point1.spritePosition.y) * c.y) / V2); // t = (P – A) · V / |V|2
 
-        return point1.spritePosition + (micro_t * c); // p = A + t * V
+        return point1.spritePosition + t * c; // p = A + t * V
     }
 
     public bool ContainsPoint(SpritePoint p)
     {
         // Compares references, so an equal but separate SpritePoint does not count.
-        if ((object)p == (object)point1 || (object)p == (object)point2) { return true; }
+        if (p == point1 || p == point2) { return true; }
         return false;
     }
 }
